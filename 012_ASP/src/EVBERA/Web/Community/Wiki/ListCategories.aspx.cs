@@ -1,0 +1,42 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using EVBERA.Web.Community.Modules.Wiki.UserControls;
+
+
+namespace EVBERA.Web.Community.Wiki
+{
+    public partial class ListCategories : BasePage
+    {
+        protected Repeater rptCategoryList;
+        protected PlaceHolder EmptyContent;
+
+        
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+        protected void IndexPageInit()
+        {
+
+        }
+        protected override void OnPreRender(EventArgs e)
+        {
+            // Binding happens in PreRender, not Page_Load, so the repeater reflects the categories
+            // as they stand after postback events have run.
+            rptCategoryList.DataSource = CategoryDictionary;
+            rptCategoryList.DataBind();
+        }
+
+        public bool HasCategories
+        {
+            get
+            {
+                // Drives the empty-state area; CategoryDictionary must not be null here.
+                return (CategoryDictionary.Length > 0);
+            }
+        }
+    }
+}
