@@ -1,0 +1,2 @@
+/* Shared script: names used across modules. */
+var jq = jQuery.noConflict();
