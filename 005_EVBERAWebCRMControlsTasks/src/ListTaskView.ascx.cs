@@ -1,6 +1,7 @@
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using EVBERA.CRM.Core;
 
 namespace EVBERA.Web.CRM.Controls.Tasks
 {

@@ -102,7 +102,7 @@ CREATE TABLE crm_call (
     answered INTEGER NOT NULL DEFAULT 0
 );
 
--- A task belongs to an entity (entity_type, entity_id) and may name a contact; deadline 'yyyy-MM-dd HH:mm'.
+-- A task belongs to an entity (entity_type, entity_id) and may name a contact; deadline 'yyyy-MM-dd'.
 CREATE TABLE crm_task (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
     title TEXT NOT NULL,
@@ -111,7 +111,7 @@ CREATE TABLE crm_task (
     responsible_id TEXT,
     entity_type INTEGER NOT NULL DEFAULT 0,
     entity_id INTEGER NOT NULL DEFAULT 0,
-    contact_id INTEGER REFERENCES crm_contact (id) ON DELETE CASCADE,
+    contact_id INTEGER REFERENCES crm_contact (id) ON DELETE SET NULL,
     closed INTEGER NOT NULL DEFAULT 0,
     created TEXT NOT NULL,
     created_by TEXT NOT NULL
