@@ -90,7 +90,7 @@ namespace EVBERA.Web.CRM
                     CRMContactResource.NoPersons));
             html.Append(Header(CRMCommonResource.Deals)).Append(Table(
                 new[] { CRMDealResource.DealTitle, CRMDealResource.Amount, CRMDealResource.Milestone },
-                DealData.GetByContact(contact.ID).Select(d => new[] { Link(ResolveUrl("~/Products/CRM/Deals.aspx?id=") + d.ID, d.Title), Enc(d.Amount.ToString("N2") + " " + d.Currency), Enc(d.MilestoneTitle) }),
+                DealData.GetByContact(contact.ID).Select(d => new[] { Link(ResolveUrl("~/Products/CRM/Deals.aspx?id=") + d.ID, d.Title), Enc(Deals.AmountText(d)), Enc(d.MilestoneTitle) }),
                 CRMDealResource.NoDeals));
             html.Append(Header(CRMCommonResource.Calls)).Append(Table(
                 new[] { CRMCallResource.Date, CRMCallResource.Number, CRMCallResource.Direction, CRMCallResource.Duration, CRMCallResource.Result },

@@ -55,7 +55,7 @@ namespace EVBERA.Web.CRM
             return deal.ContactID.HasValue ? Link(ResolveUrl("~/Products/CRM/Default.aspx?id=") + deal.ContactID, deal.ContactName) : "";
         }
 
-        private static string AmountText(Deal deal)
+        public static string AmountText(Deal deal)
         {
             return deal.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + deal.Currency;
         }
