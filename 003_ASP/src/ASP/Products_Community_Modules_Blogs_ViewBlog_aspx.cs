@@ -193,7 +193,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private void __BuildControlTree(ASP.products_community_modules_blogs_viewblog_aspx __ctrl) {
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(__ctrl));
-            __ctrl.MasterPageFile = "~/Products/Community/Master/Community.master";
+            __ctrl.MasterPageFile = "~/Products/Community/Master/Community.Master";
             __ctrl.EnableViewState = false;
             __ctrl.Title = "Untitled Page";
             __ctrl.EnableViewStateMac = false;
