@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI.WebControls;
 using EVBERA.Web.Community.Blogs.Views;
 using EVBERA.Web.Community.Product;
@@ -31,7 +32,8 @@ namespace EVBERA.Web.Community.Blogs
                 commentList.Visible = false;
                 return;
             }
-            BlogTitle = Title = post.Title;
+            BlogTitle = post.Title;
+            Title = HttpUtility.HtmlEncode(post.Title);
             ctrlViewBlogView.Post = post;
             commentList.ObjectID = post.ObjectID;
             commentList.ObjectTitle = post.Title;
