@@ -74,7 +74,7 @@ namespace EVBERA.Web.Tests
         public static Dictionary<string, string> FormValues(string html)
         {
             var values = new Dictionary<string, string>();
-            foreach (Match input in Regex.Matches(html, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
+            foreach (Match input in Regex.Matches(html, "<input\\b(?:[^>\"']|\"[^\"]*\"|'[^']*')*>", RegexOptions.IgnoreCase))
             {
                 var tag = input.Value;
                 var name = Attribute(tag, "name");
@@ -92,7 +92,7 @@ namespace EVBERA.Web.Tests
             {
                 var name = Attribute(select.Groups[1].Value, "name");
                 if (name == null) continue;
-                var options = Regex.Matches(select.Groups[2].Value, "<option\\b[^>]*>", RegexOptions.IgnoreCase).Cast<Match>().Select(m => m.Value).ToList();
+                var options = Regex.Matches(select.Groups[2].Value, "<option\\b(?:[^>\"']|\"[^\"]*\")*>", RegexOptions.IgnoreCase).Cast<Match>().Select(m => m.Value).ToList();
                 var chosen = options.FirstOrDefault(o => Regex.IsMatch(o, "\\bselected\\b", RegexOptions.IgnoreCase)) ?? options.FirstOrDefault();
                 if (chosen != null) values[name] = HttpUtility.HtmlDecode(Attribute(chosen, "value") ?? "");
             }
