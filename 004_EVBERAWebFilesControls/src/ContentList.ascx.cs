@@ -2,23 +2,14 @@ using System.Web;
 using System.Web.Profile;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EVBERA.Api.Utils;
 using EVBERA.Core;
-using EVBERA.Files.Core;
-using EVBERA.Specific;
-using EVBERA.Web.Core;
 using EVBERA.Web.Core.Files;
-using EVBERA.Web.Core.ListViewSettings;
-using EVBERA.Web.Core.Mobile;
-using EVBERA.Web.Core.WhiteLabel;
 using EVBERA.Web.Files.Classes;
-using EVBERA.Web.Files.Helpers;
 using EVBERA.Web.Files.Resources;
 using EVBERA.Web.Studio.Controls.Common;
-using EVBERA.Web.Studio.UserControls.Management;
 using EVBERA.Web.Studio.Utility;
-using AjaxPro;
 using Newtonsoft.Json.Linq;
+using global_asax = ASP.global_asax;
 
 
 namespace EVBERA.Web.Files.Controls
