@@ -6,6 +6,8 @@ set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 PORT="${PORT:-8080}"
 FCGI_PORT="$((PORT + 1000))"
+DOCS_PORT="$((PORT + 2000))"
+export EVBERA_DOCSERVICE_URL="http://127.0.0.1:$DOCS_PORT/"
 RUN="/tmp/evbera-$PORT"
 export MONO_IOMAP=all
 
@@ -23,10 +25,12 @@ fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGI_PO
 FCGI_PID=$!
 nginx -c "$RUN/nginx.conf" &
 NGINX_PID=$!
+python3 "$ROOT/stubs/docservice/server.py" "$DOCS_PORT" > "$RUN/docservice.log" 2>&1 &
+DOCS_PID=$!
 
 stop() {
-    kill "$NGINX_PID" "$FCGI_PID" 2>/dev/null || true
-    wait "$NGINX_PID" "$FCGI_PID" 2>/dev/null || true
+    kill "$NGINX_PID" "$FCGI_PID" "$DOCS_PID" 2>/dev/null || true
+    wait "$NGINX_PID" "$FCGI_PID" "$DOCS_PID" 2>/dev/null || true
 }
 trap stop EXIT
 trap 'exit 0' INT TERM

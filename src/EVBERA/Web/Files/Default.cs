@@ -54,6 +54,12 @@ namespace EVBERA.Web.Files
             page["title"] = Title;
             page["parent"] = entry == null || entry.FolderID == 0 ? null : (JToken)entry.FolderID;
             page["handler"] = ResolveUrl(FilesHandler.Path);
+            page["strings"] = JObject.FromObject(new
+            {
+                owner = FilesUCResource.TooltipOwner, modified = FilesUCResource.TooltipModified, size = FilesUCResource.TooltipSize,
+                version = FilesUCResource.TooltipVersion, emptyTitle = FilesUCResource.ErrorEmptyTitle,
+                confirmDelete = FilesUCResource.ConfirmDelete, chooseOwnFile = FilesUCResource.ChooseOwnFile,
+            });
             InlineScript.Register("FilesManager.init(" + page.ToString(Newtonsoft.Json.Formatting.None) + ");");
         }
     }

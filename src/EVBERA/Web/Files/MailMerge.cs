@@ -48,8 +48,8 @@ namespace EVBERA.Web.Files
                     folder.ID, checkedAttribute, HttpUtility.HtmlEncode(folder.Title));
                 checkedAttribute = "";
             }
-            html.AppendFormat("</ul><a id=\"mailMergeSave\" class=\"button blue\" data-handler=\"{0}\">{1}</a>",
-                ResolveUrl(FilesHandler.Path), HttpUtility.HtmlEncode(FilesUCResource.ButtonSave));
+            html.AppendFormat("</ul><a id=\"mailMergeSave\" class=\"button blue\" data-handler=\"{0}\" data-empty=\"{1}\">{2}</a>",
+                ResolveUrl(FilesHandler.Path), HttpUtility.HtmlAttributeEncode(FilesUCResource.ErrorEmptyTitle), HttpUtility.HtmlEncode(FilesUCResource.ButtonSave));
             CommonContainerHolder.Controls.Add(new LiteralControl(html.ToString()));
         }
     }
