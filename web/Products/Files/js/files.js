@@ -68,20 +68,20 @@ window.FilesManager = (function ($) {
             var form = new FormData();
             $.each(this.files, function (i, file) { form.append("file" + i, file); });
             $.ajax({ url: handlerUrl({ action: "upload", folder: data.folder }), type: "POST", data: form, processData: false, contentType: false })
-                .done(function () { location.reload(); }).fail(fail);
+                .done(function () { location.href = "Default.aspx?folder=" + data.folder; }).fail(fail);
         });
         $("#filesCreateFolder").click(function () {
             var title = $.trim($("#filesNewFolderTitle").val());
             if (!title) return alert(data.strings.emptyTitle);
             $.post(handlerUrl({ action: "createfolder", folder: data.folder }), { title: title })
-                .done(function () { location.reload(); }).fail(fail);
+                .done(function () { location.href = "Default.aspx?folder=" + data.folder; }).fail(fail);
         });
         $("#filesDelete").click(function () {
             var entries = selected();
             if (!entries.length || !confirm(data.strings.confirmDelete)) return;
             var ids = function (folders) { return $.map(entries, function (e) { return e.isFolder == folders ? e.id : null; }).join(","); };
             $.post(handlerUrl({ action: "delete" }), { folders: ids(true), files: ids(false) })
-                .done(function () { location.reload(); }).fail(fail);
+                .done(function () { location.href = "Default.aspx?folder=" + data.folder; }).fail(fail);
         });
         $("#filesShare").click(function () {
             var entries = selected();
