@@ -213,6 +213,8 @@ namespace EVBERA.Web.Tests
             Assert.Contains("value=\"" + folder + "\"", html);
             site.Post(P + "Handler.ashx?action=mailmerge", F("folder", folder, "title", " ", "url", service));
             Assert.Equal(HttpStatusCode.BadRequest, site.Status);
+            site.Post(P + "Handler.ashx?action=mailmerge", F("folder", folder, "title", "local.txt", "url", "file:///etc/hostname"));
+            Assert.Equal(HttpStatusCode.BadRequest, site.Status);
             var merged = JObject.Parse(site.Post(P + "Handler.ashx?action=mailmerge", F("folder", folder, "title", "merged.txt", "url", service)));
             Assert.Contains("DocsAPI", site.Get(P + "Handler.ashx?action=download&fileid=" + merged["id"]));
             Assert.Contains("merged.txt", site.Get(P + "Default.aspx?folder=" + folder));

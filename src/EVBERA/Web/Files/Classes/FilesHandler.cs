@@ -131,6 +131,7 @@ namespace EVBERA.Web.Files.Classes
                 case "mailmerge":
                     if (!ownFolder) Fail(response, 404, FilesUCResource.ErrorFolderNotFound);
                     else if (title.Length == 0) Fail(response, 400, FilesUCResource.ErrorEmptyTitle);
+                    else if (!IsWebUrl(request["url"])) Fail(response, 400, FilesUCResource.ErrorFileNotFound);
                     else Json(response, ToJson(FileStore.SaveFile(id, title, user.ID, new WebClient().DownloadData(request["url"])), user.ID));
                     break;
                 case "delete":
@@ -167,7 +168,7 @@ namespace EVBERA.Web.Files.Classes
             long.TryParse(context.Request["fileid"], out id);
             var body = JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
             var file = FileStore.GetFile(id);
-            if (file == null || (string)body["key"] != file.Key)
+            if (file == null || (string)body["key"] != file.Key || ((int?)body["status"] == 2 && !IsWebUrl((string)body["url"])))
             {
                 Json(context.Response, new { error = 1 });
                 return;
@@ -175,6 +176,13 @@ namespace EVBERA.Web.Files.Classes
             if ((int?)body["status"] == 2)
                 FileStore.SaveVersion(file, new WebClient().DownloadData((string)body["url"]));
             Json(context.Response, new { error = 0 });
+        }
+
+        /// <summary>Documents are fetched from the editing service over http(s) only.</summary>
+        private static bool IsWebUrl(string url)
+        {
+            Uri uri;
+            return Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
         private static void Json(HttpResponse response, object value)
