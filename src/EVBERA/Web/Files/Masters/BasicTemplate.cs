@@ -9,6 +9,12 @@ namespace EVBERA.Web.Files.Masters
     /// </summary>
     public class BasicTemplate : MasterPage
     {
+        /// <summary>The side link marked: "Shared with me" for ?folder=shared, else "My documents".</summary>
+        protected bool SharedSection
+        {
+            get { return Request["folder"] == EVBERA.Web.Files.Classes.FilesHandler.SharedFolder; }
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
