@@ -303,7 +303,7 @@ __w.Write(EVBERA.Web.CRM.Resources.CRMSettingResource.AddCurrencyRate);
             #line 46 "...\Products\CRM\Controls\Settings\CurrencySettingsView.ascx"
 // The help text is HTML-encoded before formatting, so the line breaks put into its {0} placeholder
 // are the only markup that survives. Encoding after formatting would escape the breaks too.
-__w.Write(string.Format(StringExtension.HtmlEncode(EVBERA.Web.CRM.Resources.CRMSettingResource.CurrencySettingsHelp), "<br/><br/>"));
+__w.Write(string.Format(System.StringExtension.HtmlEncode(EVBERA.Web.CRM.Resources.CRMSettingResource.CurrencySettingsHelp), "<br/><br/>"));
 
             
             #line default
