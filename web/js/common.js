@@ -1,7 +1,10 @@
 /* Shared script: names used across modules. */
 var jq = jQuery.noConflict();
-/* Files: closes the open popup dialog (Esc or its own buttons). */
-window.PopupKeyUpActionProvider = window.PopupKeyUpActionProvider || {
+
+/* Popup dialogs (Files, CRM settings): CloseDialog closes the open one; Esc closes it while
+   EnableEsc is true. */
+window.PopupKeyUpActionProvider = {
+    EnableEsc: true,
     CloseDialog: function () {
         jq(".popup-modal").hide();
         if (jq.unblockUI) jq.unblockUI();
