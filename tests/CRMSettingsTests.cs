@@ -98,21 +98,20 @@ namespace EVBERA.Web.Tests
         }
 
         [Fact]
-        public void CustomFieldValuesAreShownCheckedAndStored()
+        public void ContactFormChecksStoresAndCardShowsCustomFieldValues()
         {
             var number = Db.Insert("INSERT INTO crm_field_description (entity_type, label, field_type) VALUES (1, ?, 'number')", Unique("Employees"));
-            var flag = Db.Insert("INSERT INTO crm_field_description (entity_type, label, field_type) VALUES (1, ?, 'checkbox')", Unique("Newsletter"));
-            var contact = (int)Db.Insert("INSERT INTO crm_contact (name, created, created_by) VALUES (?, '2026-01-01 10:00', 'anna')", Unique("Field person"));
-            var form = new NameValueCollection { { "customField_" + number, "many" }, { "customField_" + flag, "true" } };
-            Assert.NotNull(CustomFields.Save(EntityType.Contact, contact, form));
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM crm_field_value WHERE entity_id = ? AND field_id IN (?, ?)", contact, number, flag));
+            const string Form = "/Products/CRM/Default.aspx?action=manage";
+            var name = Unique("Field person");
+            var fields = new Dictionary<string, string> { ["kind"] = "person", ["name"] = name, ["customField_" + number] = "many", ["saveContact"] = "Save" };
+            Assert.Contains("customField_" + number, _admin.PostBack(Form, _admin.Get(Form), fields));
+            Assert.Equal(0, Id("SELECT COUNT(*) FROM crm_contact WHERE name = ?", name));
 
-            form["customField_" + number] = "12.5";
-            Assert.Null(CustomFields.Save(EntityType.Contact, contact, form));
-            Assert.Contains("name=\"customField_" + number + "\" value=\"12.5\" step=\"any\"", CustomFields.RenderInputs(EntityType.Contact, contact));
-            Assert.Contains("name=\"customField_" + flag + "\" value=\"true\" checked=\"checked\"", CustomFields.RenderInputs(EntityType.Contact, contact));
-            Assert.Contains("12.5", CustomFields.RenderValues(EntityType.Contact, contact));
-            Assert.DoesNotContain("customField_" + number, CustomFields.RenderInputs(EntityType.Deal, contact));
+            fields["customField_" + number] = "12.5";
+            var card = _admin.PostBack(Form, _admin.Get(Form), fields);
+            Assert.Contains("?id=", _admin.Url.Query);
+            Assert.Contains("12.5", card);
+            Assert.Equal("12.5", Db.Scalar("SELECT value FROM crm_field_value WHERE field_id = ?", number));
         }
 
         [Fact]
@@ -203,7 +202,10 @@ namespace EVBERA.Web.Tests
             Assert.Equal(2, TaskTemplates.Apply(template, EntityType.Contact, contact, contact, new DateTime(2026, 2, 25, 9, 30, 0)));
             var tasks = Db.Query("SELECT title, deadline, category_id FROM crm_task WHERE entity_type = 1 AND entity_id = ? ORDER BY id", r => r.GetString(0) + " " + r.GetString(1) + " " + (r.IsDBNull(2) ? "-" : r.GetInt64(2).ToString()), contact);
             Assert.Equal(new[] { "Call 2026-02-25 09:30 8", "Mail 2026-03-04 09:30 -" }, tasks);
-            Assert.Contains("name=\"applyTaskTemplate\"", TaskTemplates.RenderOffer(EntityType.Contact));
+
+            var card = "/Products/CRM/Default.aspx?id=" + contact;
+            _admin.PostBack(card, _admin.Get(card), new Dictionary<string, string> { ["taskTemplateId"] = template.ToString(), ["applyTaskTemplate"] = "Apply" });
+            Assert.Equal(4, Id("SELECT COUNT(*) FROM crm_task WHERE entity_type = 1 AND entity_id = ?", contact));
         }
 
         [Fact]

@@ -66,6 +66,7 @@ namespace EVBERA.Web.CRM
                 Response.Redirect(ListUrl);
                 return;
             }
+            TaskTemplates.ApplyPosted(Request.Form, EntityType.Contact, contact.ID, contact.ID);
             _ctrlContactID.Value = contact.ID.ToString();
             Title = contact.Name;
             var html = new StringBuilder("<div class=\"crm-card\"><h2>" + Enc(contact.Name) + "</h2><table class=\"crm-details\">");
@@ -82,7 +83,8 @@ namespace EVBERA.Web.CRM
             })
                 html.AppendFormat("<tr><th>{0}</th><td>{1}</td></tr>", Enc(detail[0]), detail[1]);
             html.Append("</table><p>").Append(Link(ListUrl + "?action=manage&id=" + contact.ID, CRMCommonResource.Edit)).Append(" ")
-                .Append(Submit("deleteContact", CRMCommonResource.Delete, CRMContactResource.DeleteContactConfirm)).Append("</p></div>");
+                .Append(Submit("deleteContact", CRMCommonResource.Delete, CRMContactResource.DeleteContactConfirm)).Append("</p>")
+                .Append(CustomFields.RenderValues(EntityType.Contact, contact.ID)).Append(TaskTemplates.RenderOffer(EntityType.Contact)).Append("</div>");
             if (contact.IsCompany)
                 html.Append(Header(CRMContactResource.Persons)).Append(Table(
                     new[] { CRMContactResource.Name, CRMContactResource.Email, CRMContactResource.Phone, CRMContactResource.ContactStatus },
@@ -109,13 +111,13 @@ namespace EVBERA.Web.CRM
                 var old = contact;
                 contact = ReadForm(contact);
                 var tags = Field("tags").Split(',').Select(t => t.Trim()).Where(t => t != "").Distinct().ToList();
-                if (contact.Name == "")
-                    message = CRMContactResource.EmptyName;
-                else
+                message = contact.Name == "" ? CRMContactResource.EmptyName : CustomFields.Check(EntityType.Contact, Request.Form);
+                if (message == null)
                 {
                     var oldTags = old == null ? new List<string>() : ContactData.GetTags(old.ID);
                     contact.ID = ContactData.Save(contact);
                     ContactData.SetTags(contact.ID, tags);
+                    CustomFields.Save(EntityType.Contact, contact.ID, Request.Form);
                     if (contact.IsCompany && old != null)
                         ApplyToPersons(contact, old.StatusID != contact.StatusID, tags.Except(oldTags).ToList(), settings);
                     Response.Redirect(ListUrl + "?id=" + contact.ID);
@@ -136,6 +138,7 @@ namespace EVBERA.Web.CRM
             html.Append(Row(CRMContactResource.Phone, TextBox("phone", contact?.Phone)));
             html.Append(Row(CRMContactResource.ContactType, Select("type", ListData.GetItems(ListType.ContactType), contact?.TypeID?.ToString(), "")));
             html.Append(Row(CRMContactResource.ContactStatus, Select("status", ListData.GetItems(ListType.ContactStatus), contact?.StatusID?.ToString(), "")));
+            html.Append(CustomFields.RenderInputs(EntityType.Contact, contact?.ID ?? 0));
             html.Append(Row(CRMContactResource.TagsCommaSeparated, TextBox("tags",
                 message != null ? Field("tags") : contact == null ? "" : string.Join(", ", ContactData.GetTags(contact.ID)))));
             if (isCompany && contact.ID > 0)

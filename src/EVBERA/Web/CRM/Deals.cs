@@ -57,7 +57,9 @@ namespace EVBERA.Web.CRM
 
         public static string AmountText(Deal deal)
         {
-            return deal.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + deal.Currency;
+            var text = deal.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + deal.Currency;
+            var inDefault = deal.Currency == Global.TenantSettings.DefaultCurrency ? null : SettingsData.ToDefaultCurrency(deal.Amount, deal.Currency);
+            return inDefault == null ? text : text + " (" + inDefault.Value.ToString("N2", CultureInfo.InvariantCulture) + " " + Global.TenantSettings.DefaultCurrency + ")";
         }
 
         private void ShowCard(Deal deal)
@@ -68,6 +70,7 @@ namespace EVBERA.Web.CRM
                 Response.Redirect(ListUrl);
                 return;
             }
+            TaskTemplates.ApplyPosted(Request.Form, EntityType.Deal, deal.ID, deal.ContactID ?? 0);
             Title = deal.Title;
             var html = new StringBuilder("<div class=\"crm-card\"><h2>" + Enc(deal.Title) + "</h2><table class=\"crm-details\">");
             foreach (var detail in new[]
@@ -80,7 +83,8 @@ namespace EVBERA.Web.CRM
             })
                 html.AppendFormat("<tr><th>{0}</th><td>{1}</td></tr>", Enc(detail[0]), detail[1]);
             html.Append("</table><p>").Append(Link(ListUrl + "?action=manage&id=" + deal.ID, CRMCommonResource.Edit)).Append(" ")
-                .Append(Submit("deleteDeal", CRMCommonResource.Delete, CRMDealResource.DeleteDealConfirm)).Append("</p></div>");
+                .Append(Submit("deleteDeal", CRMCommonResource.Delete, CRMDealResource.DeleteDealConfirm)).Append("</p>")
+                .Append(CustomFields.RenderValues(EntityType.Deal, deal.ID)).Append(TaskTemplates.RenderOffer(EntityType.Deal)).Append("</div>");
             Write(html.ToString());
             AddTaskList(EntityType.Deal, deal.ID, 0);
         }
@@ -105,10 +109,12 @@ namespace EVBERA.Web.CRM
                     message = CRMDealResource.EmptyTitle;
                 else if (!decimal.TryParse(Field("amount") == "" ? "0" : Field("amount"), NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
                     message = CRMDealResource.WrongAmount;
-                else
+                else if ((message = CustomFields.Check(EntityType.Deal, Request.Form)) == null)
                 {
                     posted.Amount = amount;
-                    Response.Redirect(ListUrl + "?id=" + DealData.Save(posted));
+                    var id = DealData.Save(posted);
+                    CustomFields.Save(EntityType.Deal, id, Request.Form);
+                    Response.Redirect(ListUrl + "?id=" + id);
                     return;
                 }
                 deal = posted;
@@ -123,6 +129,7 @@ namespace EVBERA.Web.CRM
                 Select("currency", CurrencyInfo.GetAll().Select(c => new KeyValuePair<string, string>(c.Abbreviation, c.Abbreviation + " - " + c.Title)), currency)));
             html.Append(Row(CRMDealResource.Milestone, Select("milestone", ListData.GetMilestones(), deal?.MilestoneID?.ToString())));
             html.Append(Row(CRMDealResource.ExpectedClose, TextBox("expectedClose", deal?.ExpectedClose, "date")));
+            html.Append(CustomFields.RenderInputs(EntityType.Deal, deal?.ID ?? 0));
             html.Append(Row(CRMDealResource.Responsible, Select("responsible",
                 CoreContext.Users.Select(u => new KeyValuePair<string, string>(u.ID, u.DisplayName)), deal == null ? CoreContext.CurrentUser.ID : deal.ResponsibleID)));
             html.Append("<p>").Append(Submit("saveDeal", CRMCommonResource.Save)).Append(" ")

@@ -52,15 +52,10 @@ namespace EVBERA.Web.CRM.Classes
             return html.ToString();
         }
 
-        /// <summary>
-        /// Stores the posted values of the entity's fields for the record; returns an error message
-        /// (nothing stored) when a number or date is not one, else null.
-        /// </summary>
-        public static string Save(EntityType type, int entityId, NameValueCollection form)
+        /// <summary>An error message when a posted number or date of the entity's fields is not one, else null.</summary>
+        public static string Check(EntityType type, NameValueCollection form)
         {
-            var fields = SettingsData.Fields(type);
-            var values = new Dictionary<long, string>();
-            foreach (var field in fields)
+            foreach (var field in SettingsData.Fields(type))
             {
                 var value = (form["customField_" + field.Id] ?? "").Trim();
                 decimal number;
@@ -68,10 +63,24 @@ namespace EVBERA.Web.CRM.Classes
                 if (field.Type == "number" && value != "" && !decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out number)
                     || field.Type == "date" && value != "" && !DateTime.TryParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                     return string.Format(CRMSettingResource.InvalidFieldValue, field.Label);
-                values[field.Id] = field.Type == "checkbox" ? (value == "true" ? "true" : "") : value;
             }
-            foreach (var value in values)
-                Db.Execute("INSERT OR REPLACE INTO crm_field_value (field_id, entity_id, value) VALUES (?, ?, ?)", value.Key, entityId, value.Value);
+            return null;
+        }
+
+        /// <summary>
+        /// Stores the posted values of the entity's fields for the record; returns an error message
+        /// (nothing stored) when a number or date is not one, else null.
+        /// </summary>
+        public static string Save(EntityType type, int entityId, NameValueCollection form)
+        {
+            var error = Check(type, form);
+            if (error != null) return error;
+            foreach (var field in SettingsData.Fields(type))
+            {
+                var value = (form["customField_" + field.Id] ?? "").Trim();
+                Db.Execute("INSERT OR REPLACE INTO crm_field_value (field_id, entity_id, value) VALUES (?, ?, ?)",
+                    field.Id, entityId, field.Type == "checkbox" ? (value == "true" ? "true" : "") : value);
+            }
             return null;
         }
     }
