@@ -10,7 +10,6 @@ namespace ASP {
     using EVBERA.Core;
     using EVBERA.Web.Community.Product;
     using EVBERA.Web.Community.Wiki;
-    using EVBERA.Web.Community.Wiki.Util;
     using EVBERA.Web.UserControls.Wiki;
     using EVBERA.Web.UserControls.Wiki.Data;
     
@@ -33,9 +32,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         

@@ -4,12 +4,11 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using EVBERA.Web.Community.Modules.Wiki.UserControls;
 
 
 namespace EVBERA.Web.Community.Wiki
 {
-    public partial class ListCategories : BasePage
+    public partial class ListCategories : EVBERA.Web.Community.Wiki.Common.WikiBasePage
     {
         protected Repeater rptCategoryList;
         protected PlaceHolder EmptyContent;

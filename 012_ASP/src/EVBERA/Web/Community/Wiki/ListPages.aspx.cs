@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 
 namespace EVBERA.Web.Community.Wiki
 {
-    public partial class ListPages : BasePage
+    public partial class ListPages : EVBERA.Web.Community.Wiki.Common.WikiBasePage
     {
         /// <summary>
         /// Empty-state area shown when the wiki has no pages to list.

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="EVBERA.Web.Community.Wiki.WikiHandler" %>
