@@ -207,5 +207,138 @@ namespace EVBERA.Web.Tests
             Assert.Single(mail);
             Assert.Contains("uli@localhost", mail[0]);
         }
+    
+        /// <summary>Posts the file list's upload box with the file; returns the resulting page.</summary>
+        private static string Upload(Site site, string fileName, byte[] content)
+        {
+            return PostFile(site, Wiki + "ListFiles.aspx", "cmdFileUpload", fileName, content);
+        }
+
+        /// <summary>Posts the page's form with the file in its fuFile, raising the button's click.</summary>
+        private static string PostFile(Site site, string path, string button, string fileName, byte[] content)
+        {
+            var html = site.Get(path);
+            var values = Site.FormValues(html);
+            values["__EVENTTARGET"] = Target(html, button);
+            var form = new MultipartFormDataContent();
+            foreach (var field in values) form.Add(new StringContent(field.Value), field.Key);
+            form.Add(new ByteArrayContent(content), Site.NameEndingWith(html, "$fuFile"), fileName);
+            return site.Post(path, form);
+        }
+
+        private static byte[] Bytes(string text)
+        {
+            return System.Text.Encoding.UTF8.GetBytes(text);
+        }
+
+        [Fact]
+        public void FileSizesAreShownInBytesKilobytesAndMegabytes()
+        {
+            Assert.Equal("12 bytes", EVBERA.Web.Community.Wiki.Common.WikiBasePage.GetFileLengthToString(12));
+            Assert.Equal("1023 bytes", EVBERA.Web.Community.Wiki.Common.WikiBasePage.GetFileLengthToString(1023));
+            Assert.Equal("1.2 KB", EVBERA.Web.Community.Wiki.Common.WikiBasePage.GetFileLengthToString(1229));
+            Assert.Equal("3.4 MB", EVBERA.Web.Community.Wiki.Common.WikiBasePage.GetFileLengthToString(3565158));
+        }
+
+        [Fact]
+        public void UploadedFileIsListedViewedAndDownloaded()
+        {
+            var site = new Site("uli");
+            var name = Unique("notes-") + ".txt";
+            var html = Upload(site, name, Bytes("hello wiki"));
+            Assert.Contains(name + " - 10 bytes", html);
+            Assert.Contains("ftText", html);
+            var view = site.Get(Wiki + "Default.aspx?file=" + name);
+            Assert.Contains("<a class=\"wikiFile\" href=\"" + Wiki + "WikiHandler.ashx?file=" + name + "\">" + name + "</a> (10 bytes)", view);
+            Assert.Contains("Version 1, Uli User,", view);
+            Assert.Equal("hello wiki", site.Get(Wiki + "WikiHandler.ashx?file=" + name));
+            site.Get(Wiki + "WikiHandler.ashx?file=nosuch" + name);
+            Assert.Equal(HttpStatusCode.NotFound, site.Status);
+            Assert.Contains("This file does not exist.", site.Get(Wiki + "Default.aspx?file=nosuch" + name));
+        }
+
+        [Fact]
+        public void ImageFileIsShownAsImageAndOpensInThePopup()
+        {
+            var site = new Site("uli");
+            var name = Unique("pic-") + ".png";
+            var html = Upload(site, name, new byte[] { 137, 80, 78, 71 });
+            Assert.Contains("popitup(&#39;" + Wiki + "WikiHandler.ashx?file=" + name + "&#39;)", html.Replace("\\u0027", "&#39;"));
+            Assert.Contains("<img class=\"wikiImage\" src=\"" + Wiki + "WikiHandler.ashx?file=" + name + "\"", site.Get(Wiki + "Default.aspx?file=" + name));
+        }
+
+        [Fact]
+        public void UploadUnderAnExistingNameReplacesTheContentAsANewVersion()
+        {
+            var site = new Site("uli");
+            var name = Unique("data-") + ".csv";
+            Upload(site, name, Bytes("a"));
+            Upload(new Site("anna"), name, Bytes("bb"));
+            Assert.Equal("bb", site.Get(Wiki + "WikiHandler.ashx?file=" + name));
+            Assert.Contains("Version 2, Anna Admin,", site.Get(Wiki + "Default.aspx?file=" + name));
+
+            var html = PostFile(site, Wiki + "Default.aspx?file=" + name + "&action=edit", "cmdSave", "other.csv", Bytes("ccc"));
+            Assert.Contains("Version 3, Uli User,", html);
+            Assert.Equal("ccc", site.Get(Wiki + "WikiHandler.ashx?file=" + name));
+        }
+
+        [Fact]
+        public void EmptyAndTooLargeUploadsAreRefused()
+        {
+            var site = new Site("uli");
+            var empty = Unique("empty-") + ".txt";
+            Assert.Contains("Choose a file that is not empty", Upload(site, empty, new byte[0]));
+            var large = Unique("large-") + ".bin";
+            Assert.Contains("Choose a file that is not empty", Upload(site, large, new byte[5 * 1024 * 1024 + 1]));
+            var list = site.Get(Wiki + "ListFiles.aspx");
+            Assert.DoesNotContain(empty, list);
+            Assert.DoesNotContain(large, list);
+        }
+
+        /// <summary>The postback target of the delete button in the row of the file.</summary>
+        private static string DeleteTarget(string html, string fileName, string id)
+        {
+            return Regex.Match(html, "file=" + Regex.Escape(fileName) + "\"(?:(?!file=)[\\s\\S])*?__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
+        }
+
+        [Fact]
+        public void OnlyTheUploaderAndAdminsDeleteAFileAndOutsidersDoNotUpload()
+        {
+            var name = Unique("mine-") + ".txt";
+            Upload(new Site("anna"), name, Bytes("x"));
+            var html = new Site("otto").Get(Wiki + "ListFiles.aspx");
+            Assert.Contains(name, html);
+            Assert.DoesNotContain("$fuFile", html);
+            Assert.DoesNotContain("$cmdDelete", html);
+
+            var uli = new Site("uli");
+            var path = Wiki + "Default.aspx?action=New";
+            var edit = uli.Get(path);
+            Assert.Contains("Maximum file size: 5 MB", edit);
+            uli.PostBack(path, edit, new Dictionary<string, string>(), DeleteTarget(edit, name, "cmdDeleteFile"));
+            Assert.Equal("x", uli.Get(Wiki + "WikiHandler.ashx?file=" + name));
+            Assert.Equal("", DeleteTarget(uli.Get(Wiki + "ListFiles.aspx"), name, "cmdDelete"));
+
+            var anna = new Site("anna");
+            html = anna.Get(Wiki + "ListFiles.aspx");
+            anna.PostBack(Wiki + "ListFiles.aspx", html, new Dictionary<string, string>(), DeleteTarget(html, name, "cmdDelete"));
+            anna.Get(Wiki + "WikiHandler.ashx?file=" + name);
+            Assert.Equal(HttpStatusCode.NotFound, anna.Status);
+        }
+
+        [Fact]
+        public void PageIndexAndCategoriesListEveryPageAndCategory()
+        {
+            var site = new Site("otto");
+            var category = Unique("Topic");
+            var names = new[] { Unique("Index "), Unique("Index ") };
+            foreach (var name in names) Create(new Site("uli"), name, "[[Category:" + category + "]]");
+            var index = site.Get(Wiki + "ListPages.aspx");
+            Assert.All(names, n => Assert.Contains("Default.aspx?page=" + n.Replace(" ", "+") + "\">", index));
+            Assert.DoesNotContain("There are no pages in the wiki yet.", index);
+            var categories = site.Get(Wiki + "ListCategories.aspx");
+            Assert.Matches("Default.aspx\\?cat=" + category + "\">" + category + "</a>\\s*<span class=\"gray-text\">\\(2\\)</span>", categories);
+            Assert.DoesNotContain("No page is filed under a category yet.", categories);
+        }
     }
 }

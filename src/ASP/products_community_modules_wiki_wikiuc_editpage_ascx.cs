@@ -73,12 +73,22 @@ namespace ASP {
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]
+        private global::ASP.products_community_modules_wiki_wikiuc_listfiles_ascx @__BuildControlwikiListFiles() {
+            global::ASP.products_community_modules_wiki_wikiuc_listfiles_ascx @__ctrl;
+            @__ctrl = new global::ASP.products_community_modules_wiki_wikiuc_listfiles_ascx();
+            @__ctrl.InitializeAsUserControl(this.Page);
+            @__ctrl.ID = "wikiListFiles";
+            return @__ctrl;
+        }
+
+        [System.Diagnostics.DebuggerNonUserCode()]
         private void @__BuildControlTree(global::ASP.products_community_modules_wiki_wikiuc_editpage_ascx @__ctrl) {
             System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(this.@__BuildControltxtPageName());
             @__parser.AddParsedSubObject(this.@__BuildControlwikiToolbar());
             @__parser.AddParsedSubObject(this.@__BuildControltxtBody());
             @__parser.AddParsedSubObject(this.@__BuildControllblError());
+            @__parser.AddParsedSubObject(this.@__BuildControlwikiListFiles());
             @__ctrl.SetRenderMethodDelegate(new global::System.Web.UI.RenderMethod(this.@__Render__control1));
         }
 
@@ -101,7 +111,13 @@ namespace ASP {
             parameterContainer.Controls[2].RenderControl(@__w);
             @__w.Write("\r\n            ");
             parameterContainer.Controls[3].RenderControl(@__w);
-            @__w.Write("\r\n        </div>\r\n    </div>\r\n</div>\r\n");
+            @__w.Write("\r\n        </div>\r\n        <div class=\"headerPanel\">\r\n            ");
+            @__w.Write(WikiUCResource.editWiki_Files);
+            @__w.Write("\r\n        </div>\r\n        <div class=\"subHeaderPanel\">\r\n            ");
+            parameterContainer.Controls[4].RenderControl(@__w);
+            @__w.Write("\r\n            <div class=\"wikiMaxFileSizeBlock gray-text\">");
+            @__w.Write(base.GetMaxFileSizeString());
+            @__w.Write("</div>\r\n        </div>\r\n    </div>\r\n</div>\r\n");
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -59,10 +59,11 @@ namespace EVBERA.Web.UserControls.Wiki.UC
             RaiseWikiPageLoaded(page == null, PageName);
         }
 
-        /// <summary>The size in the user's format, through the page.</summary>
-        protected string GetSizeString(long size)
+        /// <summary>The largest upload, in the size format the page gives.</summary>
+        protected string GetMaxFileSizeString()
         {
-            return GetUserFriendlySizeFormat != null ? GetUserFriendlySizeFormat(size) : size.ToString();
+            var size = EVBERA.Web.Community.Wiki.Common.WikiBasePage.MaxUploadSize;
+            return string.Format(WikiUCResource.editWiki_MaxFileSize, GetUserFriendlySizeFormat != null ? GetUserFriendlySizeFormat(size) : size.ToString());
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace EVBERA.Web.UserControls.Wiki.UC
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (!IsPostBack) Bind();
+            if (Visible && !IsPostBack) Bind();
         }
 
         private void Bind()

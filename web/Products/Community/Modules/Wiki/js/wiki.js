@@ -64,3 +64,12 @@ EVBERA.Community.Wiki = {
         jq('input[id$="rbNewDiff"]').each(function () { box(this).toggle(version(this) > oldVersion); });
     }
 };
+
+/* The upload box of the file list, over a dimmed page. */
+function ShowUploadFileBox() {
+    jq('#wiki_blockOverlay, #wiki_UploadFileBox').show();
+}
+
+function HideUploadFileBox() {
+    jq('#wiki_blockOverlay, #wiki_UploadFileBox').hide();
+}
