@@ -312,11 +312,10 @@ namespace EVBERA.Web.Tests
             Assert.DoesNotContain("$cmdDelete", html);
 
             var uli = new Site("uli");
-            var path = Wiki + "Default.aspx?action=New";
-            var edit = uli.Get(path);
+            var edit = uli.Get(Wiki + "Default.aspx?action=New");
             Assert.Contains("Maximum file size: 5 MB", edit);
-            uli.PostBack(path, edit, new Dictionary<string, string>(), DeleteTarget(edit, name, "cmdDeleteFile"));
-            Assert.Equal("x", uli.Get(Wiki + "WikiHandler.ashx?file=" + name));
+            Assert.Contains("WikiHandler.ashx?file=" + name, edit);
+            Assert.Equal("", DeleteTarget(edit, name, "cmdDeleteFile"));
             Assert.Equal("", DeleteTarget(uli.Get(Wiki + "ListFiles.aspx"), name, "cmdDelete"));
 
             var anna = new Site("anna");

@@ -17,8 +17,17 @@ namespace EVBERA.Web.UserControls.Wiki.UC
 
         private void Bind()
         {
-            rptListFiles.DataSource = Data.File.All();
+            var files = Data.File.All();
+            rptListFiles.DataSource = files;
             rptListFiles.DataBind();
+            foreach (RepeaterItem item in rptListFiles.Items)
+                item.FindControl("cmdDeleteFile").Visible = CanDelete(files[item.ItemIndex]);
+        }
+
+        private static bool CanDelete(Data.File file)
+        {
+            var user = CoreContext.CurrentUser;
+            return user.IsAdmin || user.ID == file.UserID;
         }
 
         public string GetFileLink(string fileName)
@@ -29,8 +38,7 @@ namespace EVBERA.Web.UserControls.Wiki.UC
         protected void cmdDeleteFile_Click(object sender, EventArgs e)
         {
             var file = Data.File.Get(((LinkButton)sender).CommandName);
-            var user = CoreContext.CurrentUser;
-            if (file != null && (user.IsAdmin || user.ID == file.UserID)) Data.File.Delete(file);
+            if (file != null && CanDelete(file)) Data.File.Delete(file);
             Bind();
         }
     }
