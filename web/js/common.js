@@ -10,3 +10,9 @@ window.PopupKeyUpActionProvider = {
         if (jq.unblockUI) jq.unblockUI();
     }
 };
+
+/* Wiki: marks a block busy while its form posts. */
+window.LoadingBanner = window.LoadingBanner || {};
+LoadingBanner.showLoaderBtn = LoadingBanner.showLoaderBtn || function (selector) {
+    jq(selector).block({ message: null, overlayCSS: { backgroundColor: '#fff', opacity: 0.6 } });
+};
