@@ -6,7 +6,7 @@ set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 PORT="${PORT:-8080}"
 FCGI_PORT="$((PORT + 1000))"
-DOCS_PORT="$((PORT + 2000))"
+DOCS_PORT="$((PORT + 1500))"
 export EVBERA_DOCSERVICE_URL="http://127.0.0.1:$DOCS_PORT/"
 RUN="/tmp/evbera-$PORT"
 export MONO_IOMAP=all

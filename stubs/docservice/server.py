@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the document editing service that DocEditor.aspx opens files in (setting
-# DocServiceUrl; start.sh starts this on 127.0.0.1:PORT+2000 and sets EVBERA_DOCSERVICE_URL).
+# DocServiceUrl; start.sh starts this on 127.0.0.1:PORT+1500 and sets EVBERA_DOCSERVICE_URL).
 # GET /api.js serves the editor script; POST /save (from that script: key, callbackUrl, user,
 # text) keeps the text, serves it at /cache/N and posts the callback as the service does:
 # {"key", "status": 2 (ready to save), "url": that address, "users": [user id]}.
@@ -10,7 +10,7 @@ import urllib.request
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from pathlib import Path
 
-PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 10080
+PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 9580
 API = Path(__file__).with_name("api.js").read_bytes()
 cache = []
 
