@@ -17,6 +17,9 @@ namespace EVBERA.Web.Tests
             Assert.Equal("/Products/CRM/Help.aspx", site.Url.AbsolutePath);
             Assert.Contains("Uli User", html);
 
+            site.Get("/Auth.aspx?user=uli");
+            Assert.Equal("/Products/Community/Modules/Forum/Default.aspx", site.Url.AbsolutePath);
+
             site.Get("/Auth.aspx?logout=1");
             site.Get("/Products/CRM/Help.aspx");
             Assert.EndsWith("/Auth.aspx", site.Url.AbsolutePath);

@@ -1,7 +1,9 @@
 // Stand-in sign-in page (web/Auth.aspx): lists the users of web.config; choosing one signs in
 // with a forms-authentication cookie and returns to the page asked for; ?logout=1 signs out.
 using System;
+using System.Configuration;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.Security;
 using System.Web.UI;
 
@@ -19,8 +21,16 @@ namespace EVBERA.Core
                 return;
             }
             var user = CoreContext.GetUser(Request["user"]);
-            if (user != null)
+            if (user == null) return;
+            if (!string.IsNullOrEmpty(Request["ReturnUrl"]))
+            {
                 FormsAuthentication.RedirectFromLoginPage(user.ID, false);
+                return;
+            }
+            // Mono's FormsAuthentication.DefaultUrl does not take web.config's defaultUrl.
+            FormsAuthentication.SetAuthCookie(user.ID, false);
+            var section = (AuthenticationSection)ConfigurationManager.GetSection("system.web/authentication");
+            Response.Redirect(section.Forms.DefaultUrl, true);
         }
 
         protected override void Render(HtmlTextWriter writer)
