@@ -201,7 +201,7 @@ namespace EVBERA.Web.Tests
             Assert.Equal(0, TaskTemplates.Apply(template, EntityType.Deal, contact, contact, DateTime.Now));
             Assert.Equal(2, TaskTemplates.Apply(template, EntityType.Contact, contact, contact, new DateTime(2026, 2, 25, 9, 30, 0)));
             var tasks = Db.Query("SELECT title, deadline, category_id FROM crm_task WHERE entity_type = 1 AND entity_id = ? ORDER BY id", r => r.GetString(0) + " " + r.GetString(1) + " " + (r.IsDBNull(2) ? "-" : r.GetInt64(2).ToString()), contact);
-            Assert.Equal(new[] { "Call 2026-02-25 09:30 8", "Mail 2026-03-04 09:30 -" }, tasks);
+            Assert.Equal(new[] { "Call 2026-02-25 8", "Mail 2026-03-04 -" }, tasks);
 
             var card = "/Products/CRM/Default.aspx?id=" + contact;
             _admin.PostBack(card, _admin.Get(card), new Dictionary<string, string> { ["taskTemplateId"] = template.ToString(), ["applyTaskTemplate"] = "Apply" });

@@ -74,7 +74,7 @@ namespace EVBERA.Web.CRM.Classes
             foreach (var task in tasks)
                 Db.Execute("INSERT INTO crm_task (title, deadline, category_id, responsible_id, entity_type, entity_id, contact_id, created, created_by) " +
                     "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", task.title,
-                    applied.AddDays(task.days).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture), task.category, userId,
+                    applied.AddDays(task.days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), task.category, userId,
                     (int)type, entityId, contactId > 0 ? (object)contactId : null,
                     applied.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture), userId);
             return tasks.Count;
