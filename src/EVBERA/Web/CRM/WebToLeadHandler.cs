@@ -1,9 +1,8 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Web;
 using EVBERA.Core;
-using EVBERA.CRM.Core;
+using EVBERA.Web.CRM.Classes;
 
 namespace EVBERA.Web.CRM
 {
@@ -28,21 +27,18 @@ namespace EVBERA.Web.CRM
                 context.Response.StatusCode = 400;
                 return;
             }
-            var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
-            object companyId = null;
+            int? companyId = null;
             if (field("company") != "")
             {
-                companyId = Db.Scalar("SELECT id FROM crm_contact WHERE is_company = 1 AND name = ?", field("company"))
-                    ?? Db.Insert("INSERT INTO crm_contact (is_company, name, created, created_by) VALUES (1, ?, ?, '')", field("company"), now);
+                var company = Db.Scalar("SELECT id FROM crm_contact WHERE is_company = 1 AND name = ?", field("company"));
+                companyId = company != null ? Convert.ToInt32(company) : ContactData.Save(new Contact { IsCompany = true, Name = field("company"), CreatedBy = "" });
             }
-            var contactId = Db.Insert("INSERT INTO crm_contact (is_company, name, company_id, email, phone, created, created_by) VALUES (0, ?, ?, ?, ?, ?, '')",
-                field("name"), companyId, field("email"), field("phone"), now);
-            foreach (var tag in (form.GetValues("tag") ?? new string[0]).Select(t => t.Trim()).Where(t => t != "").Distinct())
+            var contactId = ContactData.Save(new Contact
             {
-                Db.Execute("INSERT OR IGNORE INTO crm_tag (entity_type, title) VALUES (?, ?)", (int)EntityType.Contact, tag);
-                Db.Execute("INSERT OR IGNORE INTO crm_contact_tag (contact_id, tag_id) SELECT ?, id FROM crm_tag WHERE entity_type = ? AND title = ?",
-                    contactId, (int)EntityType.Contact, tag);
-            }
+                Name = field("name"), CompanyID = companyId, Email = field("email"), Phone = field("phone"), CreatedBy = "",
+            });
+            foreach (var tag in (form.GetValues("tag") ?? new string[0]).Select(t => t.Trim()).Where(t => t != "").Distinct())
+                ContactData.AddTag(contactId, tag);
             if (field("returnUrl") != "")
                 context.Response.Redirect(field("returnUrl"), false);
         }

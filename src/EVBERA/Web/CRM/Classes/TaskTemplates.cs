@@ -67,16 +67,20 @@ namespace EVBERA.Web.CRM.Classes
         {
             var tasks = Db.Query("SELECT t.title, t.category_id, t.offset_days FROM crm_task_template_task t " +
                 "JOIN crm_task_template p ON p.id = t.template_id WHERE p.id = ? AND p.entity_type = ? ORDER BY t.sort_order, t.id",
-                r => new { title = r.GetString(0), category = r.IsDBNull(1) ? null : (object)r.GetInt64(1), days = r.GetInt32(2) },
+                r => new CrmTask
+                {
+                    Title = r.GetString(0), CategoryID = r.IsDBNull(1) ? (int?)null : r.GetInt32(1),
+                    Deadline = applied.AddDays(r.GetInt32(2)).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture),
+                    EntityType = type, EntityID = entityId, ContactID = contactId > 0 ? contactId : (int?)null,
+                },
                 templateId, (int)type);
             var user = CoreContext.CurrentUser;
             var userId = user == null ? "" : user.ID;
             foreach (var task in tasks)
-                Db.Execute("INSERT INTO crm_task (title, deadline, category_id, responsible_id, entity_type, entity_id, contact_id, created, created_by) " +
-                    "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)", task.title,
-                    applied.AddDays(task.days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), task.category, userId,
-                    (int)type, entityId, contactId > 0 ? (object)contactId : null,
-                    applied.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture), userId);
+            {
+                task.ResponsibleID = userId;
+                TaskData.Add(task, userId);
+            }
             return tasks.Count;
         }
 
