@@ -122,8 +122,7 @@ namespace EVBERA.Web.Files.Classes
                     for (var i = 0; i < request.Files.Count; i++)
                     {
                         var posted = request.Files[i];
-                        var content = new byte[posted.ContentLength];
-                        posted.InputStream.Read(content, 0, content.Length);
+                        var content = new BinaryReader(posted.InputStream).ReadBytes(posted.ContentLength);
                         saved.Add(FileStore.SaveFile(id, System.IO.Path.GetFileName(posted.FileName), user.ID, content));
                     }
                     Json(response, saved.Select(e => ToJson(e, user.ID)));
