@@ -55,7 +55,7 @@ namespace ASP
                 writer.Write("</div>\r\n        <div class=\"blog-footer\">\r\n            ");
                 foreach (var tag in post.Tags) {
                     writer.Write("<a class=\"blog-tag\" href=\"");
-                    writer.Write(HttpUtility.HtmlAttributeEncode(TagUrl(tag)));
+                    writer.Write(HttpUtility.HtmlAttributeEncode(EVBERA.Web.Community.Blogs.BlogPost.TagUrl(tag)));
                     writer.Write("\">");
                     writer.Write(HttpUtility.HtmlEncode(tag));
                     writer.Write("</a> ");

@@ -52,7 +52,7 @@ namespace ASP
             }
             foreach (var tag in Post.Tags) {
                 writer.Write("<a class=\"blog-tag\" href=\"");
-                writer.Write(HttpUtility.HtmlAttributeEncode(TagUrl(tag)));
+                writer.Write(HttpUtility.HtmlAttributeEncode(EVBERA.Web.Community.Blogs.BlogPost.TagUrl(tag)));
                 writer.Write("\">");
                 writer.Write(HttpUtility.HtmlEncode(tag));
                 writer.Write("</a> ");

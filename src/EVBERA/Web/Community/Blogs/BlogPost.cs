@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Web;
 using EVBERA.Core;
+using EVBERA.Web.Studio.UserControls.Common.Comments;
 
 namespace EVBERA.Web.Community.Blogs
 {
@@ -26,6 +28,12 @@ namespace EVBERA.Web.Community.Blogs
         public string ObjectID
         {
             get { return "blogs/post/" + ID; }
+        }
+
+        /// <summary>The list of the posts carrying the tag.</summary>
+        public static string TagUrl(string tag)
+        {
+            return VirtualPathUtility.ToAbsolute("~/Products/Community/Modules/Blogs/Default.aspx") + "?tag=" + HttpUtility.UrlEncode(tag);
         }
 
         /// <summary>The author and admins may edit and delete a post.</summary>
@@ -76,7 +84,7 @@ namespace EVBERA.Web.Community.Blogs
         /// <summary>Deletes the post with its tags and comments.</summary>
         public void Delete()
         {
-            Db.Execute("DELETE FROM comments WHERE object_id = ?", ObjectID);
+            CommentsList.Delete(ObjectID);
             Db.Execute("DELETE FROM blogs_posts WHERE id = ?", ID);
         }
 

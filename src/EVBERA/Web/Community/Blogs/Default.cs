@@ -29,11 +29,6 @@ namespace EVBERA.Web.Community.Blogs
             return ResolveUrl(ModulePath + "ViewBlog.aspx?blogid=" + post.ID);
         }
 
-        protected string TagUrl(string tag)
-        {
-            return ResolveUrl(ModulePath + "Default.aspx?tag=" + HttpUtility.UrlEncode(tag));
-        }
-
         /// <summary>The start of the post's text as plain text, encoded.</summary>
         protected static string Excerpt(BlogPost post)
         {

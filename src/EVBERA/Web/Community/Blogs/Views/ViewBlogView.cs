@@ -28,11 +28,6 @@ namespace EVBERA.Web.Community.Blogs.Views
             get { return CoreContext.GetUserName(Post.Author); }
         }
 
-        protected string TagUrl(string tag)
-        {
-            return ResolveUrl(ModulePath + "Default.aspx?tag=" + HttpUtility.UrlEncode(tag));
-        }
-
         protected void lbDelete_Click(object sender, EventArgs e)
         {
             if (!CanEdit) return;

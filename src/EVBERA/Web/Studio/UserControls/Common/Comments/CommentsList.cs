@@ -38,6 +38,12 @@ namespace EVBERA.Web.Studio.UserControls.Common.Comments
                 objectId, authorId, text, DateTime.Now.ToString("s", CultureInfo.InvariantCulture));
         }
 
+        /// <summary>Deletes the object's comments, with the object.</summary>
+        public static void Delete(string objectId)
+        {
+            Db.Execute("DELETE FROM comments WHERE object_id = ?", objectId);
+        }
+
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
