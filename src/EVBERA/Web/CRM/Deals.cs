@@ -57,9 +57,10 @@ namespace EVBERA.Web.CRM
 
         public static string AmountText(Deal deal)
         {
+            var settings = Global.TenantSettings;
             var text = deal.Amount.ToString("N2", CultureInfo.InvariantCulture) + " " + deal.Currency;
-            var inDefault = deal.Currency == Global.TenantSettings.DefaultCurrency ? null : SettingsData.ToDefaultCurrency(deal.Amount, deal.Currency);
-            return inDefault == null ? text : text + " (" + inDefault.Value.ToString("N2", CultureInfo.InvariantCulture) + " " + Global.TenantSettings.DefaultCurrency + ")";
+            var inDefault = deal.Currency == settings.DefaultCurrency ? null : SettingsData.ToDefaultCurrency(deal.Amount, deal.Currency, settings);
+            return inDefault == null ? text : text + " (" + inDefault.Value.ToString("N2", CultureInfo.InvariantCulture) + " " + settings.DefaultCurrency + ")";
         }
 
         private void ShowCard(Deal deal)

@@ -112,7 +112,12 @@ namespace EVBERA.Web.CRM.Classes
         /// <summary>The amount in the default currency, or null when no rate is known.</summary>
         public static decimal? ToDefaultCurrency(decimal amount, string currency)
         {
-            var settings = Global.TenantSettings;
+            return ToDefaultCurrency(amount, currency, Global.TenantSettings);
+        }
+
+        /// <summary>The amount in the default currency of the given settings, or null when no rate is known.</summary>
+        public static decimal? ToDefaultCurrency(decimal amount, string currency, TenantSettings settings)
+        {
             if (string.Equals(currency, settings.DefaultCurrency, StringComparison.OrdinalIgnoreCase)) return amount;
             decimal rate;
             return settings.CurrencyRates.TryGetValue(currency ?? "", out rate) ? Math.Round(amount * rate, 2) : (decimal?)null;
