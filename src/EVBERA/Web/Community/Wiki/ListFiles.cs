@@ -71,8 +71,7 @@ namespace EVBERA.Web.Community.Wiki
 
         protected bool CanDeleteTheFile(WikiFile file)
         {
-            var user = CoreContext.CurrentUser;
-            return user.IsAdmin || user.ID == file.UserID;
+            return file.CanDelete(CoreContext.CurrentUser);
         }
 
         protected string GetFileTypeClass(WikiFile file)

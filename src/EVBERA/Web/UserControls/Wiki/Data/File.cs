@@ -31,6 +31,12 @@ namespace EVBERA.Web.UserControls.Wiki.Data
             get { return Path.Combine(Db.DataFolder, FileLocation); }
         }
 
+        /// <summary>Its uploader and admins may delete a file.</summary>
+        public bool CanDelete(UserInfo user)
+        {
+            return user.IsAdmin || user.ID == UserID;
+        }
+
         private static File Read(IDataRecord r)
         {
             return new File

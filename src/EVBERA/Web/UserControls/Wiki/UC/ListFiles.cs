@@ -21,13 +21,7 @@ namespace EVBERA.Web.UserControls.Wiki.UC
             rptListFiles.DataSource = files;
             rptListFiles.DataBind();
             foreach (RepeaterItem item in rptListFiles.Items)
-                item.FindControl("cmdDeleteFile").Visible = CanDelete(files[item.ItemIndex]);
-        }
-
-        private static bool CanDelete(Data.File file)
-        {
-            var user = CoreContext.CurrentUser;
-            return user.IsAdmin || user.ID == file.UserID;
+                item.FindControl("cmdDeleteFile").Visible = files[item.ItemIndex].CanDelete(CoreContext.CurrentUser);
         }
 
         public string GetFileLink(string fileName)
@@ -38,7 +32,7 @@ namespace EVBERA.Web.UserControls.Wiki.UC
         protected void cmdDeleteFile_Click(object sender, EventArgs e)
         {
             var file = Data.File.Get(((LinkButton)sender).CommandName);
-            if (file != null && CanDelete(file)) Data.File.Delete(file);
+            if (file != null && file.CanDelete(CoreContext.CurrentUser)) Data.File.Delete(file);
             Bind();
         }
     }
