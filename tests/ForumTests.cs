@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Web;
 using Xunit;
 
 namespace EVBERA.Web.Tests
@@ -113,6 +114,14 @@ namespace EVBERA.Web.Tests
             Assert.Contains("<td class=\"forum-count\">1</td><td class=\"forum-count\">2</td>", row);
             Assert.Contains("Anna Admin", row);
             Assert.Contains("href=\"Posts.aspx?t=" + topic + "\">" + subject, row);
+        }
+
+        [Fact]
+        public void ReplyPostedInThePagesCharsetKeepsTextOutsideAscii()
+        {
+            var anna = new Site("anna");
+            var topic = StartTopic(anna, CreateThread(), Unique("Umlauts"));
+            Assert.Contains("Grüße über Äpfel 5 €", HttpUtility.HtmlDecode(Reply(anna, topic, "Grüße über Äpfel 5 €")));
         }
 
         [Fact]

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -21,6 +23,8 @@ namespace EVBERA.Web.Tests
         /// <summary>The last response's final URL and status.</summary>
         public Uri Url { get; private set; }
         public HttpStatusCode Status { get; private set; }
+        /// <summary>The charset the last response declared (null when none).</summary>
+        public string Charset { get; private set; }
 
         public Site(string userId = null, bool followRedirects = true)
         {
@@ -49,6 +53,7 @@ namespace EVBERA.Web.Tests
             {
                 Url = response.RequestMessage.RequestUri;
                 Status = response.StatusCode;
+                Charset = response.Content.Headers.ContentType?.CharSet;
                 return response.Content.ReadAsStringAsync().Result;
             }
         }
@@ -56,7 +61,8 @@ namespace EVBERA.Web.Tests
         /// <summary>
         /// Posts the page's form back as a browser would: every input of the page (hidden fields,
         /// text boxes, checked boxes) with the given fields over them; eventTarget raises a
-        /// control's postback event, a button name in fields raises its click.
+        /// control's postback event, a button name in fields raises its click. The values are
+        /// encoded in the charset the last page declared (windows-1252 when none, as browsers do).
         /// </summary>
         public string PostBack(string path, string html, IDictionary<string, string> fields, string eventTarget = null)
         {
@@ -67,7 +73,10 @@ namespace EVBERA.Web.Tests
                 values["__EVENTARGUMENT"] = "";
             }
             foreach (var field in fields) values[field.Key] = field.Value;
-            return Post(path, values);
+            var encoding = Encoding.GetEncoding(Charset ?? "windows-1252");
+            var content = new StringContent(string.Join("&", values.Select(v => HttpUtility.UrlEncode(v.Key, encoding) + "=" + HttpUtility.UrlEncode(v.Value, encoding))));
+            content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
+            return Post(path, content);
         }
 
         /// <summary>The names and values of a page's inputs, textareas and selected options (submit buttons left out).</summary>
