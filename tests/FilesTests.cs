@@ -112,6 +112,8 @@ namespace EVBERA.Web.Tests
             Assert.Equal("4 B", (string)second["size"]);
             Assert.NotEqual(key, (string)Config(site.Get(P + "DocEditor.aspx?fileid=" + first["id"]))["document"]["key"]);
             Assert.Equal("two!", site.Get(P + "Handler.ashx?action=download&fileid=" + first["id"]));
+            Assert.Contains("Choose a file to upload.", site.Post(P + "Handler.ashx?action=upload&folder=" + folder, new MultipartFormDataContent { { new StringContent(""), "none" } }));
+            Assert.Equal(HttpStatusCode.BadRequest, site.Status);
         }
 
         [Fact]
@@ -218,6 +220,18 @@ namespace EVBERA.Web.Tests
             var merged = JObject.Parse(site.Post(P + "Handler.ashx?action=mailmerge", F("folder", folder, "title", "merged.txt", "url", service)));
             Assert.Contains("DocsAPI", site.Get(P + "Handler.ashx?action=download&fileid=" + merged["id"]));
             Assert.Contains("merged.txt", site.Get(P + "Default.aspx?folder=" + folder));
+        }
+
+        [Fact]
+        public void MailMergeOffersEachFolderOnceByItsPath()
+        {
+            var site = new Site("uli");
+            var my = (string)Init(site.Get(P + "Default.aspx"))["folder"];
+            var title = U("Pick");
+            var pick = (string)JObject.Parse(site.Post(P + "Handler.ashx?action=createfolder&folder=" + my, F("title", title)))["id"];
+            site.Post(P + "Handler.ashx?action=createfolder&folder=" + pick, F("title", "Merged"));
+            var file = Upload(site, pick, "letter.txt", "Dear");
+            Assert.Contains("/> My documents/" + title + "/Merged</label>", site.Get(P + "MailMerge.aspx?fileid=" + file["id"]));
         }
     }
 }

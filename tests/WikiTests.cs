@@ -76,6 +76,13 @@ namespace EVBERA.Web.Tests
         }
 
         [Fact]
+        public void PageTitleShowsTheRequestedNameAsText()
+        {
+            var html = new Site("uli").Get(PageUrl("</title><script>alert(1)</script>"));
+            Assert.Matches("<title>\\s*&lt;/title&gt;&lt;script&gt;alert\\(1\\)&lt;/script&gt;\\s*</title>", html);
+        }
+
+        [Fact]
         public void EditorRefusesEmptyNameEmptyBodyAndTakenName()
         {
             var site = new Site("uli");

@@ -5,7 +5,7 @@
     <asp:PlaceHolder ID="DesktopHolder" runat="server" />
     <sc:NotFoundControl ID="NotFound" runat="server" Visible="false" />
     <asp:PlaceHolder ID="FolderHolder" runat="server">
-        <div class="page-title"><h1 id="filesFolderTitle"><%= HttpUtility.HtmlEncode(Title) %></h1></div>
+        <div class="page-title"><h1 id="filesFolderTitle"><%= Title %></h1></div>
         <div id="filesBar" class="files-bar">
             <% if (!IsShared) { %>
             <a id="filesUpload" class="button blue"><%= FilesUCResource.ButtonUpload %></a>

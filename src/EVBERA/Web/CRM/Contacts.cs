@@ -68,7 +68,7 @@ namespace EVBERA.Web.CRM
             }
             TaskTemplates.ApplyPosted(Request.Form, EntityType.Contact, contact.ID, contact.ID);
             _ctrlContactID.Value = contact.ID.ToString();
-            Title = contact.Name;
+            Title = Enc(contact.Name);
             var html = new StringBuilder("<div class=\"crm-card\"><h2>" + Enc(contact.Name) + "</h2><table class=\"crm-details\">");
             foreach (var detail in new[]
             {

@@ -72,7 +72,7 @@ namespace EVBERA.Web.CRM
                 return;
             }
             TaskTemplates.ApplyPosted(Request.Form, EntityType.Deal, deal.ID, deal.ContactID ?? 0);
-            Title = deal.Title;
+            Title = Enc(deal.Title);
             var html = new StringBuilder("<div class=\"crm-card\"><h2>" + Enc(deal.Title) + "</h2><table class=\"crm-details\">");
             foreach (var detail in new[]
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using EVBERA.Core;
@@ -49,9 +50,9 @@ namespace EVBERA.Web.Files
                 return;
             }
             var entry = IsShared ? null : FileStore.GetFolder(long.Parse(folder));
-            Title = IsShared ? FilesUCResource.SharedWithMe : entry.Title;
+            page["title"] = IsShared ? FilesUCResource.SharedWithMe : entry.Title;
+            Title = HttpUtility.HtmlEncode((string)page["title"]);
             page["folder"] = folder;
-            page["title"] = Title;
             page["parent"] = entry == null || entry.FolderID == 0 ? null : (JToken)entry.FolderID;
             page["handler"] = ResolveUrl(FilesHandler.Path);
             page["strings"] = JObject.FromObject(new

@@ -62,7 +62,7 @@ namespace EVBERA.Web.Files
             long.TryParse(Request["fileid"], out id);
             _file = FileStore.GetFile(id);
             _access = FileStore.GetAccess(_file, CoreContext.CurrentUser.ID);
-            if (_access != null) Title = _file.Title;
+            if (_access != null) Title = HttpUtility.HtmlEncode(_file.Title);
         }
 
         protected string RenderCustomScript()

@@ -30,7 +30,7 @@ namespace EVBERA.Web.Files
                 CommonContainerHolder.Controls.Add(new LiteralControl("<div class=\"error-message\">" + HttpUtility.HtmlEncode(FilesUCResource.ErrorShareOwnerOnly) + "</div>"));
                 return;
             }
-            Title = file.Title;
+            Title = HttpUtility.HtmlEncode(file.Title);
             var others = CoreContext.Users.Where(u => u.ID != user.ID).ToList();
             var html = new StringBuilder();
             if (Request.Form["shareSave"] != null)

@@ -34,7 +34,8 @@ namespace EVBERA.Web.Community.Forum
             }
             Subscriptions.RenderLink(SubscribeLinkBlock, "forum/topic/" + topic.ID);
             ForumData.AddView(topic.ID);
-            Title = ForumPageTitle = topic.Title;
+            ForumPageTitle = topic.Title;
+            Title = Encode(topic.Title);
             ForumPageParentIn = Encode(ForumResource.In);
             ForumPageParentURL = "Topics.aspx?f=" + topic.ThreadID;
             ForumPageParentTitle = topic.ThreadTitle;

@@ -27,7 +27,8 @@ namespace EVBERA.Web.Community.Forum
                 topicsHolder.Controls.Add(new NotFoundControl());
                 return;
             }
-            Title = ForumTitle = thread.Title;
+            ForumTitle = thread.Title;
+            Title = Encode(thread.Title);
             EnableDelete = IsAdmin;
             Subscriptions.RenderLink(SubscribeLinkBlock, "forum/thread/" + thread.ID);
             var html = TopicListHtml(ForumData.ThreadTopics(thread.ID), true);

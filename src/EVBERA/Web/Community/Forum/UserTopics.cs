@@ -17,10 +17,11 @@ namespace EVBERA.Web.Community.Forum
         {
             base.OnLoad(e);
             var userId = Request.QueryString["uid"] ?? "";
-            Title = string.Format(ForumResource.UserTopicsTitle, CoreContext.GetUserName(userId));
+            var title = string.Format(ForumResource.UserTopicsTitle, CoreContext.GetUserName(userId));
+            Title = Encode(title);
             int total;
             var topics = ForumData.UserTopics(userId, PageNumber, out total);
-            topicListHolder.Controls.Add(new LiteralControl("<div class=\"containerHeaderBlock\">" + Encode(Title) + "</div>" +
+            topicListHolder.Controls.Add(new LiteralControl("<div class=\"containerHeaderBlock\">" + Encode(title) + "</div>" +
                 (total == 0 ? Message(ForumResource.NoTopicsMessage) : TopicListHtml(topics, true))));
             bottomPageNavigatorHolder.Controls.Add(new LiteralControl(PagerHtml(total, PageNumber, "UserTopics.aspx?uid=" + HttpUtility.UrlEncode(userId) + "&p=")));
         }

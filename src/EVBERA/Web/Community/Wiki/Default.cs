@@ -125,7 +125,7 @@ namespace EVBERA.Web.Community.Wiki
         private void SetTitle(string name)
         {
             WikiPageName = name;
-            Title = name;
+            Title = HttpUtility.HtmlEncode(name);
         }
 
         private string ViewUrl

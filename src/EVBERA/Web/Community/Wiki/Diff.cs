@@ -19,7 +19,7 @@ namespace EVBERA.Web.Community.Wiki
         protected void Page_Load(object sender, EventArgs e)
         {
             int oldVersion, newVersion;
-            Title = RequestedPageName;
+            Title = HttpUtility.HtmlEncode(RequestedPageName);
             var oldPage = int.TryParse(Request["ov"], out oldVersion) && oldVersion > 0 ? WikiPage.Get(RequestedPageName, oldVersion) : null;
             var newPage = int.TryParse(Request["nv"], out newVersion) && newVersion > 0 ? WikiPage.Get(RequestedPageName, newVersion) : null;
             if (oldPage == null || newPage == null)

@@ -34,7 +34,7 @@ namespace EVBERA.Web.Community.Wiki
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Title = WikiPageTitle;
+            Title = HttpUtility.HtmlEncode(WikiPageTitle);
             cmdDiff.Text = WikiResource.cmdDiff;
             if (IsPostBack) return;
             var history = WikiPage.History(WikiPageTitle);

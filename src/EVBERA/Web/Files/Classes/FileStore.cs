@@ -97,11 +97,12 @@ namespace EVBERA.Web.Files.Classes
             GetMyFolderID(userId);
             var folders = Db.Query(FolderColumns + "WHERE owner = ? ORDER BY id", Map, userId);
             var byId = folders.ToDictionary(f => f.ID);
+            var titles = folders.ToDictionary(f => f.ID, f => f.Title);
             foreach (var folder in folders)
             {
                 var path = folder.Title;
                 for (var parent = folder.FolderID; byId.ContainsKey(parent); parent = byId[parent].FolderID)
-                    path = byId[parent].Title + "/" + path;
+                    path = titles[parent] + "/" + path;
                 folder.Title = path;
             }
             return folders.OrderBy(f => f.Title, StringComparer.OrdinalIgnoreCase).ToList();

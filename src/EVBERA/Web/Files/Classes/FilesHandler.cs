@@ -115,7 +115,8 @@ namespace EVBERA.Web.Files.Classes
                 case "upload":
                     if (!ownFolder || request.Files.Count == 0)
                     {
-                        Fail(response, 404, FilesUCResource.ErrorFolderNotFound);
+                        if (ownFolder) Fail(response, 400, FilesUCResource.ErrorNoFileChosen);
+                        else Fail(response, 404, FilesUCResource.ErrorFolderNotFound);
                         break;
                     }
                     var saved = new List<Entry>();
