@@ -50,9 +50,10 @@ namespace EVBERA.Web.Files
                 return;
             }
             var entry = IsShared ? null : FileStore.GetFolder(long.Parse(folder));
-            page["title"] = IsShared ? FilesUCResource.SharedWithMe : entry.Title;
-            Title = HttpUtility.HtmlEncode((string)page["title"]);
+            var title = IsShared ? FilesUCResource.SharedWithMe : entry.Title;
+            Title = HttpUtility.HtmlEncode(title);
             page["folder"] = folder;
+            page["title"] = title;
             page["parent"] = entry == null || entry.FolderID == 0 ? null : (JToken)entry.FolderID;
             page["handler"] = ResolveUrl(FilesHandler.Path);
             page["strings"] = JObject.FromObject(new

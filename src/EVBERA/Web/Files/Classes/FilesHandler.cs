@@ -113,10 +113,14 @@ namespace EVBERA.Web.Files.Classes
                     else Json(response, new { id = FileStore.CreateFolder(id, title, user.ID) });
                     break;
                 case "upload":
-                    if (!ownFolder || request.Files.Count == 0)
+                    if (!ownFolder)
                     {
-                        if (ownFolder) Fail(response, 400, FilesUCResource.ErrorNoFileChosen);
-                        else Fail(response, 404, FilesUCResource.ErrorFolderNotFound);
+                        Fail(response, 404, FilesUCResource.ErrorFolderNotFound);
+                        break;
+                    }
+                    if (request.Files.Count == 0)
+                    {
+                        Fail(response, 400, FilesUCResource.ErrorNoFileChosen);
                         break;
                     }
                     var saved = new List<Entry>();
