@@ -322,8 +322,8 @@ namespace ASP {
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(__ctrl));
             __ctrl.MasterPageFile = "~/Products/Community/Master/Community.Master";
             __ctrl.Title = "Untitled Page";
-            __ctrl.EnableViewStateMac = false;
-            __ctrl.EnableEventValidation = false;
+            __ctrl.EnableViewStateMac = true;
+            __ctrl.EnableEventValidation = true;
             this.InitializeCulture();
             this.AddContentTemplate("CommunityPageHeader", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.__BuildControlContent1)));
             this.AddContentTemplate("CommunityPageContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.__BuildControlContent2)));

@@ -196,7 +196,7 @@ namespace ASP {
             __ctrl.MasterPageFile = "~/Products/Community/Master/Community.Master";
             __ctrl.EnableViewState = false;
             __ctrl.Title = "Untitled Page";
-            __ctrl.EnableViewStateMac = false;
+            __ctrl.EnableViewStateMac = true;
             __ctrl.EnableEventValidation = false;
             this.InitializeCulture();
             this.AddContentTemplate("CommunityPageContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.__BuildControl__control2)));

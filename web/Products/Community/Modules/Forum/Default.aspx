@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/Products/Community/Modules/Forum/Forum.Master" EnableViewState="false" EnableViewStateMac="false" EnableEventValidation="false" ValidateRequestMode="Disabled" Title="Untitled Page" Inherits="EVBERA.Web.Community.Forum.Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/Products/Community/Modules/Forum/Forum.Master" EnableViewState="false" EnableViewStateMac="true" EnableEventValidation="false" ValidateRequestMode="Disabled" Title="Untitled Page" Inherits="EVBERA.Web.Community.Forum.Default" %>
 <%@ Import Namespace="EVBERA.Web.Community.Forum.Resources" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ForumPageContent" runat="server">
     <asp:PlaceHolder ID="_headerHolder" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/Products/Community/Modules/Forum/Forum.Master" EnableViewState="false" EnableViewStateMac="false" EnableEventValidation="false" ValidateRequestMode="Disabled" Title="Untitled Page" Inherits="EVBERA.Web.Community.Forum.Topics" %>
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/Products/Community/Modules/Forum/Forum.Master" EnableViewState="false" EnableViewStateMac="true" EnableEventValidation="false" ValidateRequestMode="Disabled" Title="Untitled Page" Inherits="EVBERA.Web.Community.Forum.Topics" %>
 <%@ Import Namespace="EVBERA.Web.Community.Product" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ForumPageContent" runat="server">
     <div class="forumsHeaderBlock header-with-menu" style="margin-bottom: 16px;">
