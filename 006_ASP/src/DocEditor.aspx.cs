@@ -228,8 +228,8 @@ namespace ASP {
         private void __BuildControlTree(ASP.products_files_doceditor_aspx __ctrl) {
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(__ctrl));
             // There is no master page here, and unlike the other pages view state is not switched
-            // off. Only the MAC and event validation are disabled.
-            __ctrl.EnableViewStateMac = false;
+            // off. Only event validation is disabled.
+            __ctrl.EnableViewStateMac = true;
             __ctrl.EnableEventValidation = false;
             this.InitializeCulture();
             global::System.Web.UI.HtmlControls.HtmlHead @__ctrl1;

@@ -103,7 +103,7 @@ namespace ASP {
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(__ctrl));
             __ctrl.MasterPageFile = "~/Products/Files/Masters/BasicTemplate.Master";
             __ctrl.EnableViewState = false;
-            __ctrl.EnableViewStateMac = false;
+            __ctrl.EnableViewStateMac = true;
             __ctrl.EnableEventValidation = false;
             this.InitializeCulture();
             // The content is placed into the master's "BTPageContent" placeholder; the name has to

@@ -68,7 +68,7 @@ namespace ASP
             global::System.Web.UI.IParserAccessor @__parser = @__ctrl;
             @__ctrl.MasterPageFile = "~/Products/Files/Masters/BasicTemplate.Master";
             @__ctrl.EnableViewState = false;
-            @__ctrl.EnableViewStateMac = false;
+            @__ctrl.EnableViewStateMac = true;
             @__ctrl.EnableEventValidation = false;
             // Culture is set before the content template is registered, so resource strings
             // resolved while building or rendering the tree use the request culture.
