@@ -23,6 +23,7 @@ namespace EVBERA.Web.Community.Wiki
         }
         protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             // Binding happens in PreRender, not Page_Load, so the repeater reflects the categories
             // as they stand after postback events have run.
             rptCategoryList.DataSource = CategoryDictionary;
